@@ -57,10 +57,10 @@ namespace GeneXus.Programs {
 			// The copy that runs on the thread pool gets its own context, set up from this one.
 			objxmltojson.context.SetSubmitInitialConfig(context);
 			objxmltojson.initialize();
+			// The queued copy's result is never written back: aP1_result gets the empty string set
+			// above, read before queueing, and the call returns at once while the copy runs.
+			aP1_result=objxmltojson.AV8result;
 			System.Threading.ThreadPool.QueueUserWorkItem( PropagateCulture(new System.Threading.WaitCallback( executePrivateCatch )), objxmltojson);
-			// Returns at once, while the queued copy still runs. Its result is never written back,
-			// so aP1_result always receives the empty string set before queueing.
-			aP1_result=this.AV8result;
 		}
 
 		private void executePrivateCatch( object stateInfo )
