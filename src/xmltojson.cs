@@ -86,48 +86,48 @@ namespace GeneXus.Programs {
 			AV8result = GxRegex.Replace(AV8result, "\\< *\\?[^>]*?\\? *>", "") ;
 			new debug(context ).execute( "2x:"+StringUtil.Str( (decimal)(AV11x), 4, 0)+"======>"+AV8result) ;
 			// Turns a namespace prefix on an element name into an underscore, e.g. "</ns:item"
-			// becomes "</ns_item", so the \w[\w-]+ name patterns below can match it.
-			AV8result = GxRegex.Replace(AV8result, "\\< *(\\/?) *(\\w[\\w-]+\\b):(\\w[\\w-]+\\b)", "<$1$2_$3") ;
+			// becomes "</ns_item", so the \w[\w-]* name patterns below can match it.
+			AV8result = GxRegex.Replace(AV8result, "\\< *(\\/?) *(\\w[\\w-]*\\b):(\\w[\\w-]*\\b)", "<$1$2_$3") ;
 			new debug(context ).execute( "3x:"+StringUtil.Str( (decimal)(AV11x), 4, 0)+"======>"+AV8result) ;
-			// Rewrites a self-closing tag as an opening tag with a space after "<", e.g. "<a
-			// x=\"1\"/>" becomes "< a x=\"1\">"; the leading space is what the "< \/" pattern in
+			// Rewrites a self-closing tag as a pair of tags with a space after "<", e.g. "<a
+			// x=\"1\"/>" becomes "< a x=\"1\"></a>"; the leading space is what the "< \/" pattern in
 			// step 11 expects.
-			AV8result = GxRegex.Replace(AV8result, "\\< *(\\w[\\w-]+\\b)([^>]*?)\\/ *>", "< $1$2>") ;
+			AV8result = GxRegex.Replace(AV8result, "\\< *(\\w[\\w-]*\\b)([^>]*?)\\/ *>", "< $1$2></$1>") ;
 			new debug(context ).execute( "4x:"+StringUtil.Str( (decimal)(AV11x), 4, 0)+"======>"+AV8result) ;
-			AV8result = GxRegex.Replace(AV8result, "/(\\w[\\w-]+\\b):(\\w[\\w-]+\\b) *= *\"([^>]*?)\"", "$1_$2=\"$3\"") ;
+			AV8result = GxRegex.Replace(AV8result, "(\\w[\\w-]*\\b):(\\w[\\w-]*\\b) *= *\"([^>]*?)\"", "$1_$2=\"$3\"") ;
 			new debug(context ).execute( "5x:"+StringUtil.Str( (decimal)(AV11x), 4, 0)+"======>"+AV8result) ;
 			// An element that has attributes and text gets its text folded into a value attribute,
-			// e.g. "<a id=\"1\">hi</a>" becomes "< a id=\"1\" value=\"hi\">". This must run before
+			// e.g. "<a id=\"1\">hi</a>" becomes "< a id=\"1\" value=\"hi\"></a>". This must run before
 			// step 7, which handles only attribute-free elements.
-			AV8result = GxRegex.Replace(AV8result, "\\< *(\\w[\\w-]+\\b)((?: *\\w[\\w-]+ *= *\" *[^\"]*?\")+ *)>( *[^< ]*?\\b.*?)< *\\/ *\\1 *>", "< $1$2 value=\"$3\">") ;
+			AV8result = GxRegex.Replace(AV8result, "\\< *(\\w[\\w-]*\\b)((?: *\\w[\\w-]* *= *\" *[^\"]*?\")+ *)>( *[^< ]*?\\b.*?)< *\\/ *\\1 *>", "< $1$2 value=\"$3\"></$1>") ;
 			new debug(context ).execute( "6x:"+StringUtil.Str( (decimal)(AV11x), 4, 0)+"======>"+AV8result) ;
 			// Leaf elements without attributes become pairs, e.g. "<b>2</b>" becomes
 			// "\"b\":\"2\",".
-			AV8result = GxRegex.Replace(AV8result, "\\< *(\\w[\\w-]+\\b) *>([^<>]*?)< *\\/ *\\1 *>", "\"$1\":\"$2\",") ;
+			AV8result = GxRegex.Replace(AV8result, "\\< *(\\w[\\w-]*\\b) *>([^<>]*?)< *\\/ *\\1 *>", "\"$1\":\"$2\",") ;
 			new debug(context ).execute( "7x:"+StringUtil.Str( (decimal)(AV11x), 4, 0)+"======>"+AV8result) ;
 			// Uses the same pattern as step 7 on the text it produced. Only a match that step 7
 			// left unmatched would be wrapped as "\"name\":[{...}],".
-			AV8result = GxRegex.Replace(AV8result, "\\< *(\\w[\\w-]+\\b) *>([^<>]*?)< *\\/ *\\1 *>", "\"$1\":[{$2}],") ;
+			AV8result = GxRegex.Replace(AV8result, "\\< *(\\w[\\w-]*\\b) *>([^<>]*?)< *\\/ *\\1 *>", "\"$1\":[{$2}],") ;
 			new debug(context ).execute( "8x:"+StringUtil.Str( (decimal)(AV11x), 4, 0)+"======>"+AV8result) ;
-			AV8result = GxRegex.Replace(AV8result, "\\< *(\\w[\\w-]+\\b) *>(?=(\"\\w[\\w-]+\\b)\":\\{.*?\\},\\2)(.*?)< *\\/ *\\1 *>/", "\"$1\":{}$3},") ;
+			AV8result = GxRegex.Replace(AV8result, "\\< *(\\w[\\w-]*\\b) *>(?=(\"\\w[\\w-]*\\b)\":\\{.*?\\},\\2)(.*?)< *\\/ *\\1 *>", "\"$1\":{}$3},") ;
 			new debug(context ).execute( "9x:"+StringUtil.Str( (decimal)(AV11x), 4, 0)+"======>"+AV8result) ;
 			AV8result = GxRegex.Replace(AV8result, "/],\\s*?\".*?\": *\\[", ",") ;
 			new debug(context ).execute( "10x:"+StringUtil.Str( (decimal)(AV11x), 4, 0)+"======>"+AV8result) ;
-			AV8result = GxRegex.Replace(AV8result, "\\< \\/(\\w[\\w-]+\\b)\\},\\{\\1>", "},{") ;
+			AV8result = GxRegex.Replace(AV8result, "\\< \\/(\\w[\\w-]*\\b)\\},\\{\\1>", "},{") ;
 			new debug(context ).execute( "11x:"+StringUtil.Str( (decimal)(AV11x), 4, 0)+"======>"+AV8result) ;
 			// Every remaining opening tag, with or without attributes, becomes "\"name\":{";
 			// attribute text is dropped here. Steps that need the tag text must come before this
 			// one.
-			AV8result = GxRegex.Replace(AV8result, "\\< *(\\w[\\w-]+\\b)[^>]*?>", "\"$1\":{") ;
+			AV8result = GxRegex.Replace(AV8result, "\\< *(\\w[\\w-]*\\b)[^>]*?>", "\"$1\":{") ;
 			new debug(context ).execute( "x:"+StringUtil.Str( (decimal)(AV11x), 4, 0)+"======>"+AV8result) ;
 			// Every remaining closing tag becomes "},".
-			AV8result = GxRegex.Replace(AV8result, "\\< *\\/ *\\w[\\w-]+ *>", "},") ;
+			AV8result = GxRegex.Replace(AV8result, "\\< *\\/ *\\w[\\w-]* *>", "},") ;
 			new debug(context ).execute( "12x:"+StringUtil.Str( (decimal)(AV11x), 4, 0)+"======>"+AV8result) ;
-			AV8result = GxRegex.Replace(AV8result, "/\\} *,(?= *(\\}|\\]))", "}") ;
+			AV8result = GxRegex.Replace(AV8result, "\\} *,(?= *(\\}|\\]))", "}") ;
 			new debug(context ).execute( "13x:"+StringUtil.Str( (decimal)(AV11x), 4, 0)+"======>"+AV8result) ;
-			AV8result = GxRegex.Replace(AV8result, "/] *,(?= *(\\}|\\]))", "]") ;
+			AV8result = GxRegex.Replace(AV8result, "] *,(?= *(\\}|\\]))", "]") ;
 			new debug(context ).execute( "14x:"+StringUtil.Str( (decimal)(AV11x), 4, 0)+"======>"+AV8result) ;
-			AV8result = GxRegex.Replace(AV8result, "/\" *,(?= *(\\}|\\]))", "\"") ;
+			AV8result = GxRegex.Replace(AV8result, "\" *,(?= *(\\}|\\]))", "\"") ;
 			new debug(context ).execute( "15x:"+StringUtil.Str( (decimal)(AV11x), 4, 0)+"======>"+AV8result) ;
 			// Line breaks are removed before the comma clean-up, so ", }" and ",}" can be matched
 			// across what were separate lines.
@@ -136,9 +136,9 @@ namespace GeneXus.Programs {
 			AV8result = StringUtil.StringReplace( AV8result, StringUtil.NewLine( ), "") ;
 			AV8result = StringUtil.StringReplace( AV8result, ", }", "}") ;
 			AV8result = StringUtil.StringReplace( AV8result, ",}", "}") ;
-			// Runs after the ", }" and ",}" replacements, so any "}," still present has its comma
-			// removed, even between sibling objects.
-			AV8result = StringUtil.StringReplace( AV8result, "},", "}") ;
+			// Runs after the ", }" and ",}" replacements and drops only the comma left at the end, so
+			// the commas between sibling objects stay.
+			AV8result = GxRegex.Replace( AV8result, ",$", "") ;
 			// The braces wrap the whole text as a single outer object; an empty input gives "{}".
 			AV8result = "{"+AV8result+"}" ;
 			new debug(context ).execute( "=================================") ;

@@ -42,6 +42,9 @@ public class Tests
 		string log = Log( ( ) => { result = new xmltojson( ).executeUdp( Xml); new xmltojson( ).execute( "", out empty); }, "");
 		Assert.Equal( Json, result);
 		Assert.Equal( "{}", empty);
+		// One-letter names, an empty element, sibling objects, text beside a plain and a prefixed attribute.
+		Assert.Equal( "{\"r\":{\"a\":\"\",\"b\":{\"c\":[{\"d\":\"1\"}]},\"e\":{\"f\":[{\"g\":\"2\"}]},\"h\":{},\"i\":{}}}",
+			new xmltojson( ).executeUdp( "<r><a/><b><c><d>1</d></c></b><e><f><g>2</g></f></e><h id=\"1\">hi</h><i x:y=\"2\">t</i></r>"));
 		Assert.Matches( Line + "antes:<\\?xml", log);
 		Assert.Matches( Line + "15x:   0======>", log);
 		Assert.Contains( "xmltojson:" + Environment.NewLine + Json, log);
